@@ -14,7 +14,15 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		Scenes.Register();
-		if (!Engine.Load(args.Length > 0 ? args[0] : "MainMenu")) return 1;
+		// Like the player, open the first scene of the build for a frame (it seeds a fresh save and
+		// sets the volumes), then the scene asked for.
+		if (!Engine.Load("MainMenu")) return 1;
+		if (args.Length > 0 && args[0] != "MainMenu")
+		{
+			Engine.Frame();
+			if (!Engine.Load(args[0])) return 1;
+		}
+		Engine.Frame();
 		Console.WriteLine(Screen());
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
@@ -30,6 +38,15 @@ public static class Program
 
 	/// <summary>Runs one command and the frames it takes; false (with a line said) when it is not known.</summary>
 	public static bool Execute(string line)
+	{
+		int loads = Engine.loads;
+		bool known = Run(line);
+		// A scene loaded at the end of a frame gets its first frame (Awake, Start) before the next command.
+		if (Engine.loads != loads && !Engine.quit) Engine.Frame();
+		return known;
+	}
+
+	static bool Run(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string arg = words.Length > 1 ? words[1] : "";

@@ -9,12 +9,20 @@ public static partial class Scenes
 	public static void Register()
 	{
 		Engine.RegisterScene("MainMenu", MainMenu);
+		Engine.RegisterScene("StartMenu", StartMenu);
+		Engine.RegisterScene("Night", () => Race(false));
+		Engine.RegisterScene("Scene1", () => Race(true));
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)
 	{
 		GameObject g = new GameObject(name);
-		if (parent != null) g.transform.parent = parent.transform;
+		if (parent != null)
+		{
+			g.transform.parent = parent.transform;
+			g.transform.localPosition = Vector3.zero;
+			g.transform.localRotation = Quaternion.identity;
+		}
 		if (!active) g.SetActive(false);
 		return g;
 	}
@@ -165,5 +173,31 @@ public static partial class Scenes
 		GameObject g = Obj(name, null, false);
 		g.AddComponent<Renderer>();
 		return g;
+	}
+
+	/// <summary>The start menu: the main panel shown; the setting buttons, instructions and quit prompt hidden.</summary>
+	public static void StartMenu()
+	{
+		Obj("GoogleAnalytics").AddComponent<GoogleAnalytics>();
+		GameObject canvas = Obj("Canvas");
+		MainMenuScript menu = Obj("MainMenu").AddComponent<MainMenuScript>();
+		menu.MainPanel = Obj("MainPanel", canvas);
+		foreach (string b in new[] { "PlayBtn", "SettingBtn", "RateUsBtn", "MoreGamesBtn" }) Btn(b, menu.MainPanel);
+		menu.HighScoreText = Label("HighScoreText", menu.MainPanel);
+		menu.SoundON = Btn("SoundON", canvas, false);
+		menu.SoundOFF = Btn("SoundOFF", canvas, false);
+		menu.MusicON = Btn("MusicON", canvas, false);
+		menu.MusicOFF = Btn("MusicOFF", canvas, false);
+		menu.inst_btn = Btn("inst_btn", canvas, false);
+		menu.InstructionPanel = Obj("InstructionPanel", canvas, false);
+		Btn("BackBtn", menu.InstructionPanel);
+		menu.QuitPanel = Obj("QuitPanel", canvas, false);
+		Btn("YesBtn", menu.QuitPanel);
+		Btn("NoBtn", menu.QuitPanel);
+		menu.LoadingText = Label("LoadingText", canvas, "Loading...", false).gameObject;
+		menu.Sound = Obj("Sound");
+		Audio(menu.Sound, "Sound");
+		menu.Music = Obj("Music");
+		Audio(menu.Music, "Music");
 	}
 }

@@ -21,8 +21,24 @@ static class Host
 		Engine.Output = Said.Add;
 		for (int i = 0; i < save.Length; i += 2) PlayerPrefs.SetInt((string)save[i], (int)save[i + 1]);
 		Scenes.Register();
+		MainMenuPanelsScript.SoundVolume = MainMenuPanelsScript.MusicVolume = 0;
 		Assert.True(Engine.Load(scene));
+		Engine.Frame();
 	}
+
+	/// <summary>A race on a fresh save in this control mode (1 tilt, 2 buttons), with the volumes the menu left.</summary>
+	public static GameObject Race(string scene, int control, float volume, params object[] save)
+	{
+		Start(scene, save);
+		PlayerPrefs.SetInt("BikeControl", control);
+		MainMenuPanelsScript.SoundVolume = MainMenuPanelsScript.MusicVolume = volume;
+		Engine.Load(scene);
+		Engine.Frame();
+		return Bike;
+	}
+
+	public static GameObject Bike { get { return Engine.Find("Bike"); } }
+	public static bool Playing(string obj, string clip) { return Obj(obj).GetComponent<Animation>().IsPlaying(clip); }
 
 	public static void Do(params string[] commands)
 	{

@@ -161,6 +161,17 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void M9_StartTheRaceShowsLoadingAndLoadsNight()
+	{
+		Start("MainMenu");
+		Engine.FindScript<MainMenuPanelsScript>().Start_GamePlay_Fnc();
+		Assert.True(Shown("Loading") && Shown("LoadHolder") && Shown("Loader"));
+		Engine.Frame();
+		Assert.Equal("Night", Engine.sceneName);
+		Assert.Contains("scene loaded: Night", Said);
+	}
+
+	[Fact]
 	public void M10_EscapeOpensTheQuitPromptNoReturnsYesQuits()
 	{
 		Start("MainMenu");
