@@ -1,6 +1,6 @@
 // The race, built in code: "Night" (TestClone lays road and traffic) and "Scene1" (DestroyCar
 // and TimerClone instead). The bike starts at z -50, behind the start line, with the police car
-// behind it; the road starts at z 0.
+// waiting beside the road ahead of it, to follow it once it passes; the road starts at z 0.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -132,7 +132,7 @@ public static partial class Scenes
 	/// <summary>The police car that follows the bike, the three cameras, and the start screen.</summary>
 	static void Intro(GameObject bike, GameObject startScreen)
 	{
-		GameObject police = At("PoliceCar", null, BikeStartX, BikeY, BikeStartZ - 8);
+		GameObject police = At("PoliceCar", null, BikeStartX - 3, BikeY, -26);
 		police.tag = "Car";
 		Box(police, new Vector3(1.8f, 1.5f, 4));
 		Audio(police, "siren");
@@ -143,11 +143,11 @@ public static partial class Scenes
 		foreach (GameObject l in new[] { chase.PoliceCarLight1, chase.PoliceCarLight2, chase.PoliceCarLight3 }) l.AddComponent<Light>();
 		chase.T_bike = bike.transform;
 		chase.bike = bike;
-		chase.LessSpeed = At("LessSpeed", bike, BikeStartX + 2, BikeY, BikeStartZ - 2);
+		chase.LessSpeed = At("LessSpeed", bike, BikeStartX + 1.2f, BikeY, BikeStartZ - 1);
 
 		GameObject bikeCam = At("BikeCamera", bike, BikeStartX, BikeY + 1.5f, BikeStartZ - 3);
 		bikeCam.AddComponent<Camera>();
-		GameObject policeCam = At("PoliceCamera", police, BikeStartX, BikeY + 2, BikeStartZ - 12, false);
+		GameObject policeCam = At("PoliceCamera", police, BikeStartX - 3, BikeY + 2, -30, false);
 		policeCam.AddComponent<Camera>();
 		GameObject mainCam = At("MainCamera", bike, BikeStartX, BikeY + 2, BikeStartZ - 8);
 		Camera1Script cams = mainCam.AddComponent<Camera1Script>();
@@ -214,8 +214,8 @@ public static partial class Scenes
 	{
 		GameObject g = At(name, null, 0, 0, -1000, false);
 		for (int i = 0; i < 4; i++) At("SpwanPoint" + (i + 1), g, Lanes[i], 0, -1000 + (i - 1.5f) * 12);
-		Box(At("LeftSide", g, -2.2f, BikeY, -1000), new Vector3(0.6f, 2, 61));
-		Box(At("RightSide", g, 10.2f, BikeY, -1000), new Vector3(0.6f, 2, 61));
+		Box(At("LeftSide", g, -2.29f, BikeY, -1000), new Vector3(0.6f, 2, 61));
+		Box(At("RightSide", g, 10.29f, BikeY, -1000), new Vector3(0.6f, 2, 61));
 		return g;
 	}
 

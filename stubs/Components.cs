@@ -30,9 +30,15 @@ namespace UnityEngine
 		public float speed = 1;
 	}
 
+	/// <summary>
+	/// Which clip plays. A cross-fade takes time, so it does not take over from a clip that Play
+	/// started in the same frame; the host is told of the clip that plays at the end of a frame.
+	/// </summary>
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		string shown;
+		int playFrame = -1;
 		/// <summary>The clip that plays, or null.</summary>
 		public string playing { get; private set; }
 
@@ -47,14 +53,20 @@ namespace UnityEngine
 
 		public bool Play(string name)
 		{
-			if (playing != name) Engine.Say("clip: " + name + " on " + this.name);
 			playing = name;
+			playFrame = Engine.frameCount;
 			return true;
 		}
-		public void CrossFade(string name) { Play(name); }
+		public void CrossFade(string name) { if (playFrame != Engine.frameCount) playing = name; }
 		public void Stop() { playing = null; }
 		public void Stop(string name) { if (playing == name) playing = null; }
 		public bool IsPlaying(string name) { return playing == name; }
+
+		internal void EndFrame()
+		{
+			if (playing != shown && playing != null) Engine.Say("clip: " + playing + " on " + name);
+			shown = playing;
+		}
 	}
 
 	public class Collider : Component

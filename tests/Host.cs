@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,7 +14,9 @@ static class Host
 	public static readonly List<string> Said = new List<string>();
 
 	/// <summary>A fresh save with these keys set (key, value, key, value...), then the scene loaded.</summary>
-	public static void Start(string scene, params object[] save)
+	public static void Start(string scene, params object[] save) { Boot(scene, 0, save); }
+
+	static void Boot(string scene, float volume, object[] save)
 	{
 		Engine.Reset(Path.Combine(Path.GetTempPath(), "bike-tests", Guid.NewGuid().ToString("N")));
 		UnityEngine.Random.seed = 7;
@@ -21,7 +24,7 @@ static class Host
 		Engine.Output = Said.Add;
 		for (int i = 0; i < save.Length; i += 2) PlayerPrefs.SetInt((string)save[i], (int)save[i + 1]);
 		Scenes.Register();
-		MainMenuPanelsScript.SoundVolume = MainMenuPanelsScript.MusicVolume = 0;
+		MainMenuPanelsScript.SoundVolume = MainMenuPanelsScript.MusicVolume = volume;
 		Assert.True(Engine.Load(scene));
 		Engine.Frame();
 	}
@@ -29,11 +32,7 @@ static class Host
 	/// <summary>A race on a fresh save in this control mode (1 tilt, 2 buttons), with the volumes the menu left.</summary>
 	public static GameObject Race(string scene, int control, float volume, params object[] save)
 	{
-		Start(scene, save);
-		PlayerPrefs.SetInt("BikeControl", control);
-		MainMenuPanelsScript.SoundVolume = MainMenuPanelsScript.MusicVolume = volume;
-		Engine.Load(scene);
-		Engine.Frame();
+		Boot(scene, volume, new object[] { "BikeControl", control }.Concat(save).ToArray());
 		return Bike;
 	}
 
