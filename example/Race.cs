@@ -10,8 +10,7 @@ public static partial class Scenes
 
 	public static void Race(bool scene1)
 	{
-		Obj("GoogleAnalytics").AddComponent<GoogleAnalytics>();
-		GameObject canvas = Obj("Canvas");
+		GameObject canvas = Canvas();
 
 		// The HUD and the touch controls.
 		GameObject hud = Obj("GameControl", canvas);

@@ -14,6 +14,13 @@ public static partial class Scenes
 		Engine.RegisterScene("Scene1", () => Race(true));
 	}
 
+	/// <summary>Every scene logs its screen through a GoogleAnalytics object, and shows its UI under a Canvas.</summary>
+	static GameObject Canvas()
+	{
+		Obj("GoogleAnalytics").AddComponent<GoogleAnalytics>();
+		return Obj("Canvas");
+	}
+
 	static GameObject Obj(string name, GameObject parent = null, bool active = true)
 	{
 		GameObject g = new GameObject(name);
@@ -69,8 +76,7 @@ public static partial class Scenes
 	/// <summary>The main menu: panels under the Canvas, the two bike previews, the buy managers.</summary>
 	public static void MainMenu()
 	{
-		Obj("GoogleAnalytics").AddComponent<GoogleAnalytics>();
-		GameObject canvas = Obj("Canvas");
+		GameObject canvas = Canvas();
 		MainMenuPanelsScript menu = Obj("MainMenuPanels").AddComponent<MainMenuPanelsScript>();
 
 		menu.MainMenuPanel = Obj("MainMenuPanel", canvas);
@@ -178,8 +184,7 @@ public static partial class Scenes
 	/// <summary>The start menu: the main panel shown; the setting buttons, instructions and quit prompt hidden.</summary>
 	public static void StartMenu()
 	{
-		Obj("GoogleAnalytics").AddComponent<GoogleAnalytics>();
-		GameObject canvas = Obj("Canvas");
+		GameObject canvas = Canvas();
 		MainMenuScript menu = Obj("MainMenu").AddComponent<MainMenuScript>();
 		menu.MainPanel = Obj("MainPanel", canvas);
 		foreach (string b in new[] { "PlayBtn", "SettingBtn", "RateUsBtn", "MoreGamesBtn" }) Btn(b, menu.MainPanel);

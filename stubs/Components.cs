@@ -108,7 +108,6 @@ namespace UnityEngine
 		public readonly Collider collider;
 		public Collision(Collider collider) { this.collider = collider; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public class TextMesh : Component
@@ -164,7 +163,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material m;
-		public bool enabled = true;
 		public Material material { get { return m ?? (m = new Material(new Shader("Diffuse"))); } set { m = value; } }
 	}
 

@@ -80,7 +80,6 @@ namespace UnityEngine
 			foreach (Component c in components) if (c is T t && c) return t;
 			return null;
 		}
-		public T[] GetComponents<T>() where T : class { return components.OfType<T>().ToArray(); }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -234,7 +233,6 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 	}
 
 	/// <summary>Instantiate: copies a hierarchy and its components, pointing references inside it at the copy.</summary>

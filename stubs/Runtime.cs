@@ -85,7 +85,6 @@ namespace UnityEngine
 	{
 		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
 		public static AsyncOperation LoadLevelAsync(string name) { Engine.RequestLoad(name); return new AsyncOperation(); }
-		public static string loadedLevelName { get { return Engine.sceneName; } }
 		public static void Quit() { Engine.quit = true; Engine.Say("quit"); }
 		/// <summary>There is no browser here: the address is printed.</summary>
 		public static void OpenURL(string url) { Engine.Say("open URL: " + url); }
