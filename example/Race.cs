@@ -49,9 +49,7 @@ public static partial class Scenes
 		horn.tag = "BikeHorn";
 		Box(horn, new Vector3(6, 0.5f, 1), true, new Vector3(0, -0.6f, 0));
 		GameObject heavy = Model("HeavyBike", bike), harley = Model("HarleyBike", bike);
-		HeavyBikeColor colour = heavy.AddComponent<HeavyBikeColor>();
-		colour.YellowBike = Tex("YellowBike"); colour.RedBike = Tex("RedBike"); colour.BlueBike = Tex("BlueBike");
-		colour.GrayBike = Tex("GrayBike"); colour.BlackBike = Tex("BlackBike");
+		Painted(heavy.AddComponent<HeavyBikeColor>());
 		Translate ride = bike.AddComponent<Translate>();
 		ride.SpeedText = speedText;
 		ride.DistText = distText;

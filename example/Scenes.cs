@@ -57,7 +57,13 @@ public static partial class Scenes
 		s.value = value;
 		return s;
 	}
-	static Texture2D Tex(string name) { return new Texture2D(2, 2) { name = name }; }
+	/// <summary>Gives each Texture2D field of the script a blank placeholder named after the field.</summary>
+	static T Painted<T>(T script)
+	{
+		foreach (var f in typeof(T).GetFields())
+			if (f.FieldType == typeof(Texture2D)) f.SetValue(script, new Texture2D(2, 2) { name = f.Name });
+		return script;
+	}
 	static AudioSource Audio(GameObject g, string clip = null)
 	{
 		AudioSource a = g.AddComponent<AudioSource>();
@@ -123,22 +129,16 @@ public static partial class Scenes
 
 		menu.HeavyBike = Preview("HeavyBike");
 		menu.HeavyBike.AddComponent<BikeSelection>();
-		ChangeColor paint = menu.HeavyBike.AddComponent<ChangeColor>();
-		paint.YellowBike = Tex("YellowBike"); paint.RedBike = Tex("RedBike"); paint.BlueBike = Tex("BlueBike");
-		paint.GrayBike = Tex("GrayBike"); paint.BlackBike = Tex("BlackBike");
+		ChangeColor paint = Painted(menu.HeavyBike.AddComponent<ChangeColor>());
 		menu.HarleyBike = Preview("HarleyBike");
 		menu.HarleyBike.AddComponent<BikeSelection1>();
-		changeHarleyColor harleyPaint = menu.HarleyBike.AddComponent<changeHarleyColor>();
-		harleyPaint.YellowBike = Tex("YellowBike"); harleyPaint.RedBike = Tex("RedBike"); harleyPaint.BlueBike = Tex("BlueBike");
-		harleyPaint.GrayBike = Tex("GrayBike"); harleyPaint.BlackBike = Tex("BlackBike");
+		changeHarleyColor harleyPaint = Painted(menu.HarleyBike.AddComponent<changeHarleyColor>());
 		menu.HeavyBike.GetComponent<Renderer>().material.mainTexture = paint.YellowBike;
 		menu.HarleyBike.GetComponent<Renderer>().material.mainTexture = harleyPaint.YellowBike;
 
-		PurchaseManager buy = Obj("PurchaseManager").AddComponent<PurchaseManager>();
+		PurchaseManager buy = Painted(Obj("PurchaseManager").AddComponent<PurchaseManager>());
 		buy.BuyPanel = menu.BuyPanel;
 		buy.BuyText = buyText;
-		buy.HeavyYellowBike = paint.YellowBike;
-		buy.HeavyRedBike = paint.RedBike;
 		buy.HeavyTextureChange = menu.HeavyBike;
 		buy.HeavyRedLock = menu.Hv_R_C.transform.GetChild(0).gameObject;
 		buy.HeavyBlueLock = menu.Hv_B_C.transform.GetChild(0).gameObject;
@@ -148,11 +148,9 @@ public static partial class Scenes
 		buy.HarleyBuyBtn = buy.Buy_btn = menu.BuyBtn;
 		buy.Next_btn = menu.NextBtn;
 
-		HarleyPurchaseManager harleyBuy = Obj("HarleyPurchaseManager").AddComponent<HarleyPurchaseManager>();
+		HarleyPurchaseManager harleyBuy = Painted(Obj("HarleyPurchaseManager").AddComponent<HarleyPurchaseManager>());
 		harleyBuy.H_BuyPanel = harleyBuyPanel;
 		harleyBuy.BuyText = harleyBuyText;
-		harleyBuy.HarleyYellowBike = harleyPaint.YellowBike;
-		harleyBuy.HarleyRedBike = harleyPaint.RedBike;
 		harleyBuy.HarleyTextureChange = menu.HarleyBike;
 		harleyBuy.HarleyRedLock = menu.Hr_R_C.transform.GetChild(0).gameObject;
 		harleyBuy.HarleyBlueLock = menu.Hr_B_C.transform.GetChild(0).gameObject;
