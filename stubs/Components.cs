@@ -36,7 +36,7 @@ namespace UnityEngine
 	/// </summary>
 	public class Animation : Behaviour
 	{
-		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		[System.NonSerialized] readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		string shown;
 		int playFrame = -1;
 		/// <summary>The clip that plays, or null.</summary>
@@ -181,7 +181,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		/// <summary>The last frame's source and what the scripts made of it.</summary>
-		public RenderTexture source, destination;
+		[System.NonSerialized] public RenderTexture source, destination;
 
 		internal void Render()
 		{

@@ -283,7 +283,7 @@ namespace UnityEngine
 		{
 			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (f.IsPublic || t.Assembly == engine || f.IsDefined(typeof(SerializeField)))
+					if ((f.IsPublic || t.Assembly == engine || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized)
 						f.SetValue(to, Remap(f.GetValue(from), map));
 		}
 
