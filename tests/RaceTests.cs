@@ -19,6 +19,19 @@ public class RaceTests
 		g.SetActive(true);
 	}
 
+	/// <summary>Rides up to 60 s until a junction piece of this name has been laid and destroyed; returns it.</summary>
+	static GameObject RideUntilJunctionGone(List<GameObject> platforms, string name)
+	{
+		GameObject junction = null;
+		for (int i = 0; i < 3000 && (junction == null || junction); i++)
+		{
+			Engine.Frame();
+			junction = junction ?? platforms.FirstOrDefault(p => p.name == name);
+		}
+		Assert.NotNull(junction);
+		return junction;
+	}
+
 	[Fact]
 	public void R1_CountdownThenTheControlsOfTheMode()
 	{
@@ -177,13 +190,7 @@ public class RaceTests
 		Ghost();
 		TestClone road = Engine.FindScript<TestClone>();
 		Do("hold EasyTouchAccl");
-		GameObject junction = null;
-		for (int i = 0; i < 3000 && (junction == null || junction); i++)
-		{
-			Engine.Frame();
-			junction = junction ?? road.platforms.FirstOrDefault(p => p.name == "E4New(Clone)");
-		}
-		Assert.False(junction);
+		Assert.False(RideUntilJunctionGone(road.platforms, "E4New(Clone)"));
 		Assert.All(road.platforms, p => Assert.True(p.transform.position.z + 40 + 61 >= Z));
 		Assert.True(road.platforms.Last().transform.position.z > Z);
 	}
@@ -352,13 +359,7 @@ public class RaceTests
 		Ghost();
 		TimerClone road = Engine.FindScript<TimerClone>();
 		Do("hold EasyTouchAccl");
-		GameObject junction = null;
-		for (int i = 0; i < 3000 && (junction == null || junction); i++)
-		{
-			Engine.Frame();
-			junction = junction ?? road.platforms.FirstOrDefault(p => p.name == "E4(Clone)");
-		}
-		Assert.False(junction);
+		Assert.False(RideUntilJunctionGone(road.platforms, "E4(Clone)"));
 		Assert.All(cars, c => Assert.True(c.transform.position.z > Z - 10));
 	}
 }
