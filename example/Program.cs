@@ -115,7 +115,9 @@ public static class Program
 		if (bike != null)
 		{
 			Vector3 p = bike.transform.position;
-			var ahead = Engine.All.Where(g => g.activeInHierarchy && g.transform.parent == null && (g.tag == "Car" || g.tag == "Bus" || g.tag == "Dollar"))
+			// Vehicles and coins stand at the top; a junction's side-road vehicles stand under the junction piece.
+			var ahead = Engine.All.Where(g => g.activeInHierarchy && (g.transform.parent == null || g.transform.parent.GetComponent<MoveBusScript>() != null)
+				&& (g.tag == "Car" || g.tag == "Bus" || g.tag == "Dollar"))
 				.Select(g => (g, d: g.transform.position.z - p.z)).Where(e => e.d > -5 && e.d < 100).OrderBy(e => e.d)
 				.Select(e => F("{0} x {1:F2} {2:+0.0;-0.0}", e.g.name.Replace("(Clone)", ""), e.g.transform.position.x, e.d));
 			lines.Add(F("  bike x {0:F2} z {1:F2}; ahead: ", p.x, p.z) + string.Join(", ", ahead));
