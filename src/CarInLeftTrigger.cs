@@ -21,7 +21,7 @@ public class CarInLeftTrigger : MonoBehaviour {
 		if(TriggerCheck)
 	{	
 		MovementObj.transform.position= Vector3.MoveTowards(MovementObj.transform.position,LeftMovePoint.transform.position,moveSpeed);
-		MovementObj.transform.rotation=Quaternion.Lerp(transform.rotation,Quaternion.Euler(0,90,0),2*Time.deltaTime);	
+		MovementObj.transform.rotation=Quaternion.Lerp(MovementObj.transform.rotation,Quaternion.Euler(0,90,0),2*Time.deltaTime);	
 		
 		
 		}	

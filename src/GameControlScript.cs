@@ -94,7 +94,7 @@ public class GameControlScript : MonoBehaviour {
 		checkforPause = false;
 		PausePanel.SetActive(false);
 		GameControl.SetActive(true);
-		if(PlayerPrefs.GetInt("BikeControl") == 1)
+		if(PlayerPrefs.GetInt("BikeControl") != 2)
 		{
 			EasyTouchAccl.SetActive(true);
 			EasyTouchBrake.SetActive(true);

@@ -211,6 +211,8 @@ public class RaceTests
 		Do("wait 1");
 		Assert.False(Pool[0].GetComponent<TranslateCar>().enabled);
 		Assert.True(Pool[0].transform.position.x < turn.position.x - 3);
+		// Most of the way to 90 degrees about y, where the rotation's y is sin 45 degrees.
+		Assert.True(Pool[0].transform.rotation.y > 0.5f);
 	}
 
 	[Fact]
@@ -307,12 +309,16 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void R11_ResumeInButtonModeShowsTheSteeringButtons()
+	public void R11_ResumeShowsTheSteeringButtonsInButtonModeAndElseThePedals()
 	{
 		Race("Night", 2, 1);
 		Go();
 		Do(Game + "Pause_Fnc", Game + "Resume_Fnc");
 		Assert.True(Shown("leftBtn") && Shown("rightBtn") && !Shown("EasyTouchAccl") && !Shown("EasyTouchBrake"));
+		Race("Night", 0, 1);
+		Go();
+		Do(Game + "Pause_Fnc", Game + "Resume_Fnc");
+		Assert.True(Shown("EasyTouchAccl") && Shown("EasyTouchBrake") && !Shown("leftBtn"));
 	}
 
 	[Fact]
