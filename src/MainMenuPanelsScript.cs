@@ -90,7 +90,7 @@ public class MainMenuPanelsScript : MonoBehaviour {
 		MusicVolume = MusicSlider.GetComponent <Slider>().value;
 		// Escape is the Android back key. It opens the quit prompt only while the main panel
 		// shows; other panels clear MainMenuCheck.
-		if(Input.GetKey("escape")&&MainMenuCheck)
+		if(Input.GetKeyDown("escape")&&MainMenuCheck)
 		{
 			MainMenuItems.SetActive (false);
 			QuitPanel.SetActive (true);

@@ -19,8 +19,8 @@ public class MainMenuScript : MonoBehaviour {
 	void Awake ()
 	{
 		Time.timeScale = 1;
-		PlayerPrefs.SetInt("BtnSound",1);
-		PlayerPrefs.SetInt("BGMusic",1);
+		PlayerPrefs.SetInt("BtnSound",PlayerPrefs.GetInt("BtnSound",1));
+		PlayerPrefs.SetInt("BGMusic",PlayerPrefs.GetInt("BGMusic",1));
 	}
 	
 	void Start ()

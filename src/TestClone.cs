@@ -121,7 +121,7 @@ public class TestClone : MonoBehaviour {
 			{
 				spawnPoint = platforms[platforms.Count - 1].transform.position;
 				spawnPoint.z += (platforms[platforms.Count - 1].transform.localScale.z * 30.5f);
-				spawnPoint.z += (temp.transform.localScale.z * 30.5f);
+				spawnPoint.z += (tempE4.transform.localScale.z * 30.5f);
 			}
 			
 			tempE4.transform.position = spawnPoint;

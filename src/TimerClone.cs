@@ -80,7 +80,7 @@ public class TimerClone : MonoBehaviour {
 			{
 				spawnPoint = platforms[platforms.Count - 1].transform.position;
 				spawnPoint.z += (platforms[platforms.Count - 1].transform.localScale.z * 24.48f);
-				spawnPoint.z += (temp.transform.localScale.z * 24.48f);
+				spawnPoint.z += (tempE4.transform.localScale.z * 24.48f);
 			}
 			
 			tempE4.transform.position = spawnPoint;

@@ -7,6 +7,7 @@ public class moveTextCar : MonoBehaviour {
 	public GameObject IncTextCar;
 	public Color color;
 	public TextMesh Textcolor;
+	int waitedCalls;
 
 
 
@@ -67,19 +68,24 @@ public class moveTextCar : MonoBehaviour {
 				                
 				transform.Translate (new Vector3 (0, 0.5f, 3) * TextSpeed * Time.deltaTime);
 
-				// While CheckHorn stays true, every frame starts another wait. The first to finish
-				// hides the text and clears the flag.
-				StartCoroutine (PleaseWait ());
+				// One wait for each close call; a newer close call's wait outlasts the older ones.
+				if (waitedCalls != CarHornScript.closecalls) {
+					waitedCalls = CarHornScript.closecalls;
+					StartCoroutine (PleaseWait ());
+				}
 					
 			}
 		}
 	}
 
 	/// <summary>
-	/// After 1 s the text's alpha goes to zero and CheckHorn is cleared, which stops the drift.
+	/// After 1 s, unless a newer close call has started its own wait, the text's alpha goes to zero
+	/// and CheckHorn is cleared, which stops the drift.
 	/// </summary>
 	IEnumerator PleaseWait(){
+		int calls = waitedCalls;
 		yield return new WaitForSeconds (1f);		
+		if (calls != waitedCalls) yield break;
 		Textcolor = IncTextCar.GetComponent<TextMesh> ();
 		color = Textcolor.color;
 		color.a = 0.0f;

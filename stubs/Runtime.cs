@@ -42,7 +42,11 @@ namespace UnityEngine
 		public static Vector3 acceleration;
 		public static bool GetKey(string name) { return held.Contains(name.ToLowerInvariant()); }
 		public static bool GetKey(KeyCode key) { return held.Contains(key.ToString().ToLowerInvariant()); }
-		internal static void Reset() { held.Clear(); acceleration = Vector3.zero; }
+		/// <summary>True in the first frame that the key is held.</summary>
+		public static bool GetKeyDown(string name) { return GetKey(name) && !heldLastFrame.Contains(name.ToLowerInvariant()); }
+		static HashSet<string> heldLastFrame = new HashSet<string>();
+		internal static void EndFrame() { heldLastFrame = new HashSet<string>(held); }
+		internal static void Reset() { held.Clear(); heldLastFrame.Clear(); acceleration = Vector3.zero; }
 	}
 
 	/// <summary>Kept in the file prefs.txt in the player's data folder, a key=value a line.</summary>
@@ -69,7 +73,8 @@ namespace UnityEngine
 		}
 		internal static void Reload() { values = null; }
 
-		public static int GetInt(string key) { return Values.TryGetValue(key, out int v) ? v : 0; }
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out int v) ? v : defaultValue; }
 		public static void SetInt(string key, int value) { Values[key] = value; Save(); }
 		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void Save()
