@@ -164,7 +164,8 @@ public static partial class Scenes
 		GameObject jap = Vehicle("car 4", "Car", true), bus = Vehicle("Bus", "Bus", scene1), truck = Vehicle("Truck", "Car", scene1);
 		car.AddComponent<TranslateCar>(); car1.AddComponent<TranslateCar1>(); van.AddComponent<TranslateNewsVan>();
 		jap.AddComponent<TranslateJapCar>(); bus.AddComponent<TranslateBus>(); truck.AddComponent<TranslateTruck>();
-		GameObject e1 = Road("E1"), e2 = Road("E2"), e4 = Junction("E4");
+		// A passed junction is destroyed by name: "E4(Clone)" by TimerClone, "Bridge(Clone)" by TestClone.
+		GameObject e1 = Road("E1"), e2 = Road("E2"), e4 = Junction(scene1 ? "E4" : "Bridge");
 		GameObject spawner = Obj("Spawner");
 		Audio(spawner, "traffic");
 		if (scene1)

@@ -193,13 +193,19 @@ public class RaceTests
 		Assert.False(RideUntilJunctionGone(road.platforms, "E4New(Clone)"));
 		Assert.All(road.platforms, p => Assert.True(p.transform.position.z + 40 + 61 >= Z));
 		Assert.True(road.platforms.Last().transform.position.z > Z);
+		GameObject bridge = (GameObject)Object.Instantiate(Engine.Find("Bridge"));
+		bridge.SetActive(true);
+		bridge.transform.position = new Vector3(0, 0, Z - 50);
+		road.platforms.Insert(0, bridge);
+		Do("wait 0.1");
+		Assert.False(bridge);
 	}
 
 	[Fact]
 	public void R7_AtAJunctionASideVehiclePullsOutAndTheTurnTakesAVehicleLeft()
 	{
 		Race("Night", 1, 1);
-		GameObject junction = (GameObject)Object.Instantiate(Engine.Find("E4"));
+		GameObject junction = (GameObject)Object.Instantiate(Engine.Find("Bridge"));
 		junction.transform.position = new Vector3(0, 0, Z + 30);
 		junction.SetActive(true);
 		Do("wait 0.1");
