@@ -6,6 +6,7 @@ public class MoveText : MonoBehaviour {
 
 	public float TextSpeed;
 	public GameObject IncText;
+	int waitedCoins;
 
 	void Start () 
 	{
@@ -73,18 +74,22 @@ public class MoveText : MonoBehaviour {
 				TextSpeed = 21f;
 			}
 
-		 // A new PleaseWait starts every frame while the flag is set, until the first one clears
-		 // it.
+		 // One PleaseWait for each coin; a newer coin's wait outlasts the older ones.
 		 if (DollarPickUp.CheckCoinHit) 
 			{
 				transform.Translate (new Vector3 (0, 0.50f, 3) * TextSpeed * Time.deltaTime);
-				StartCoroutine (PleaseWait());
+				if (waitedCoins != DollarPickUp.DollarCount) {
+					waitedCoins = DollarPickUp.DollarCount;
+					StartCoroutine (PleaseWait());
+				}
 			}
 		}
 	}
 		IEnumerator PleaseWait ()
 		{
+			int coins = waitedCoins;
 			yield return new WaitForSeconds (0.5f);
+			if (coins != waitedCoins) yield break;
 			IncText.SetActive (false);
 			DollarPickUp.CheckCoinHit = false;
 		}
