@@ -32,22 +32,19 @@ public class DestroyCar : MonoBehaviour {
 				if (randomHurdle == 1 || randomHurdle == 2) 
 				{
 					temp = (GameObject)Instantiate(car1,new Vector3(0.77f,-3.09f,(bikeZ + dist + 40)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 3 || randomHurdle == 4) 
 				{
 					temp = (GameObject)Instantiate(car2,new Vector3(0.77f,-3.09f,(bikeZ + dist + 40)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 5 || randomHurdle == 6) 
 				{
 					temp = (GameObject)Instantiate(Truck,new Vector3(0.77f,-3.09f,(bikeZ + dist + 40)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 			}
@@ -56,8 +53,7 @@ public class DestroyCar : MonoBehaviour {
 				if (randomHurdle == 1 || randomHurdle == 2) 
 				{
 					temp = (GameObject)Instantiate(car3,new Vector3(7.37f,-3.09f,(bikeZ + dist + 50)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 3 || randomHurdle == 4) 
@@ -68,8 +64,7 @@ public class DestroyCar : MonoBehaviour {
 				else if (randomHurdle == 5 || randomHurdle == 6) 
 				{
 					temp = (GameObject)Instantiate(car1,new Vector3(7.37f,-3.09f,(bikeZ + dist + 50)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 			}
@@ -78,22 +73,19 @@ public class DestroyCar : MonoBehaviour {
 				if (randomHurdle == 1 || randomHurdle == 2) 
 				{
 					temp = (GameObject)Instantiate(car2,new Vector3(3.53f,-3.09f,(bikeZ + dist + 60)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 3 || randomHurdle == 4) 
 				{
 					temp = (GameObject)Instantiate(Bus,new Vector3(3.53f,-3.09f,(bikeZ + dist + 60)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 5 || randomHurdle == 6) 
 				{
 					temp = (GameObject)Instantiate(car1,new Vector3(3.53f,-3.09f,(bikeZ + dist + 60)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 			}
@@ -102,8 +94,7 @@ public class DestroyCar : MonoBehaviour {
 				if (randomHurdle == 1 || randomHurdle == 2) 
 				{
 					temp = (GameObject)Instantiate(car2,new Vector3(0.77f,-3.09f,(bikeZ + dist + 73)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 3 || randomHurdle == 4) 
@@ -114,8 +105,7 @@ public class DestroyCar : MonoBehaviour {
 				else if (randomHurdle == 5 || randomHurdle == 6) 
 				{
 					temp = (GameObject)Instantiate(car3,new Vector3(0.77f,-3.09f,(bikeZ + dist + 73)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 			}
@@ -124,15 +114,13 @@ public class DestroyCar : MonoBehaviour {
 				if (randomHurdle == 1 || randomHurdle == 2) 
 				{
 					temp = (GameObject)Instantiate(Bus,new Vector3(7.37f,-3.09f,(bikeZ + dist + 80)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 3 || randomHurdle == 4) 
 				{
 					temp = (GameObject)Instantiate(car1,new Vector3(7.37f,-3.09f,(bikeZ + dist + 80)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 5 || randomHurdle == 6) 
@@ -146,15 +134,13 @@ public class DestroyCar : MonoBehaviour {
 				if (randomHurdle == 1 || randomHurdle == 2) 
 				{
 					temp = (GameObject)Instantiate(Truck,new Vector3(4.51f,-3.09f,(bikeZ + dist + 90)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 3 || randomHurdle == 4) 
 				{
 					temp = (GameObject)Instantiate(car1,new Vector3(4.51f,-3.09f,(bikeZ + dist + 90)),Quaternion.identity);
-					Vector3 temp1 = new Vector3(0,180,0);
-					temp.transform.Rotate(temp1);
+					temp.transform.Rotate(new Vector3(0,180,0));
 					temp.SetActive(true);
 				}
 				else if (randomHurdle == 5 || randomHurdle == 6) 
