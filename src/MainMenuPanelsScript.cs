@@ -80,8 +80,7 @@ public class MainMenuPanelsScript : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void Update
-		()
+	void Update ()
 		{
 			Debug.Log (Time.time);
 

@@ -22,7 +22,7 @@ public class Scores : MonoBehaviour {
 		if((CountDown.check_count_over == true) && (collision.collideOnce == false)){
 			
 			totalTimeElapsed += (Time.deltaTime * Translate.speed *2);
-			Score = (float)totalTimeElapsed;
+			Score = totalTimeElapsed;
 			ScoreText.text = ((int)Score).ToString();
 		}
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class Translate : MonoBehaviour {
-	public static float speed = 08.00f;
+	public static float speed = 8.00f;
 	public Text SpeedText;
 	public Text DistText;
 	
